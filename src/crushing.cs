@@ -614,6 +614,17 @@ public class crushing : MonoBehaviour
 
 	}
 
+	/// <summary>
+	/// Started when the bag reaches the pipe: after its 2 s slide onto the pipe, the bag goes on down
+	/// the pipe, in the pipe's own space, and drops out of view as l1 to l3 do.
+	/// </summary>
+	IEnumerator movebeg(){
+		yield return new WaitForSeconds (2f);
+		iTween.MoveTo (GameObject.Find ("beg"), iTween.Hash ("y", -6.74f, "islocal", true, "time", 1f, "easetype", iTween.EaseType.linear));
+		yield return new WaitForSeconds (1f);
+		GameObject.Find ("beg").GetComponent<SpriteRenderer>().enabled=false;
+	}
+
 	public void next(){
         GameObject.Find ("click").GetComponent<AudioSource>().Play ();
         // Set before loading LoadingScene, so the value is in place when that scene starts.

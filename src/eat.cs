@@ -143,6 +143,16 @@ public class eat : MonoBehaviour
 		// Drops the next button into view only after the celebration particles have started.
 		iTween.MoveTo (GameObject.Find ("next"), iTween.Hash ("y", 1.08f, "islocal", true, "time", 1.0f, "easetype", iTween.EaseType.easeOutBounce));
 	}
+	/// <summary>
+	/// Started when the second chocolate reaches its mouth: the chewing that the chocolates started
+	/// runs as long as in EatPizza, then both mouths and the sound stop.
+	/// </summary>
+	IEnumerator stopAnim(){
+		yield return new WaitForSeconds (1.51f);
+		GameObject.Find ("mouth").GetComponent<Animator> ().enabled = false;
+		GameObject.Find ("mouth2").GetComponent<Animator> ().enabled = false;
+		GameObject.Find ("eatS").GetComponent<AudioSource> ().Stop ();
+	}
 	void Update ()
 	{
 	}

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections;
+using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Walks the player through one round: valve starts the belt, the valve again stops it, then
@@ -305,6 +306,8 @@ public class stamp1 : MonoBehaviour {
 	public void next()
 	{
 		GameObject.Find ("click").GetComponent<AudioSource> ().Play ();
+		LoadingScene.SceneNumber = 12;
+		SceneManager.LoadScene ("LoadingScene");
 	}
 
 
