@@ -167,6 +167,7 @@ public class Host
 			else if (c is AudioSource) parts.Add("audio " + (((AudioSource)c).isPlaying ? "playing" : "stopped"));
 			else if (c is ParticleSystem) parts.Add("particles " + (((ParticleSystem)c).isPlaying ? "playing" : "stopped"));
 			else if (c is Collider) parts.Add(string.Format("{0} {1}{2}", c.GetType().Name, Of(((Collider)c).enabled), ((Collider)c).isTrigger ? " trigger" : ""));
+			else if (c is Rigidbody) parts.Add("gravity " + Of(((Rigidbody)c).useGravity));
 			else if (c is Image) parts.Add(string.Format("image {0:0.###} {1}", ((Image)c).fillAmount, ((Image)c).color));
 			else if (c is Behaviour && !(c is iTween)) parts.Add(c.GetType().Name + " " + Of(((Behaviour)c).enabled));
 		}

@@ -82,7 +82,7 @@ namespace UnityEngine
 			if (m == null) return null;
 			object[] values = m.GetParameters().Select((p, i) => Convert(args[i], p.ParameterType)).ToArray();
 			try { return m.Invoke(s, values); }
-			catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
+			catch (TargetInvocationException e) { Fault(e.InnerException); return null; }
 		}
 
 		static object Convert(object value, Type type)
@@ -121,10 +121,19 @@ namespace UnityEngine
 			return c;
 		}
 
+		/// <summary>As the engine does, a script's exception is printed and the frame goes on.</summary>
+		static void Fault(Exception e)
+		{
+			Console.WriteLine(e.GetType().Name + ": " + e.Message + " " + (e.StackTrace ?? "").Split('\n')[0].Trim());
+		}
+
 		static void Step(Coroutine c)
 		{
 			c.frame = frameCount;
-			if (!c.routine.MoveNext()) { c.done = true; return; }
+			bool more;
+			try { more = c.routine.MoveNext(); }
+			catch (Exception e) { Fault(e); more = false; }
+			if (!more) { c.done = true; return; }
 			WaitForSeconds wait = c.routine.Current as WaitForSeconds;
 			c.resumeAt = time + (wait != null ? wait.seconds : 0);
 		}

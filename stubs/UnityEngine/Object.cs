@@ -22,7 +22,6 @@ namespace UnityEngine
 			Component c = (Component)obj;
 			c.destroyed = true;
 			c.gameObject.components.Remove(c);
-			c.gameObject.removed.Add(c.GetType());
 			Engine.Forget(c);
 		}
 
@@ -49,7 +48,6 @@ namespace UnityEngine
 	public class GameObject : Object
 	{
 		internal readonly List<Component> components = new List<Component>();
-		internal readonly HashSet<Type> removed = new HashSet<Type>();
 		internal bool kept;
 		bool active = true;
 
@@ -96,12 +94,12 @@ namespace UnityEngine
 
 		/// <summary>
 		/// A stand-in component that the object lacks is added blank, as the scene would have had it; a
-		/// script of the game, or a component that was destroyed, is returned only where it is.
+		/// script of the game is returned only where it was added.
 		/// </summary>
 		public Component GetComponent(Type type)
 		{
 			Component found = components.FirstOrDefault(type.IsInstanceOfType);
-			if (found != null || destroyed || type.Assembly != typeof(Component).Assembly || type.IsAbstract || removed.Contains(type))
+			if (found != null || destroyed || type.Assembly != typeof(Component).Assembly || type.IsAbstract)
 				return found;
 			return AddComponent(type);
 		}
