@@ -1,5 +1,5 @@
 // Stand-in for the iTween tweening asset (not the asset itself): each tween is a component on its object
-// that moves, scales, turns or shakes it over frames. Every ease type is interpolated linearly, and
+// that moves, scales, turns or shakes it over frames, and at its end sends OnComplete to OnCompleteTarget. Every ease type is interpolated linearly, and
 // angles are in degrees.
 using System;
 using System.Collections;
@@ -105,7 +105,12 @@ public class iTween : MonoBehaviour
 		}
 		else Current = from + (to - from) * t;
 		if (t < 1) return;
-		if (loop == LoopType.none) { Destroy(this); return; }
+		if (loop == LoopType.none)
+		{
+			Destroy(this);
+			if (args.ContainsKey("OnComplete")) Engine.Send((GameObject)args["OnCompleteTarget"] ?? gameObject, (string)args["OnComplete"]);
+			return;
+		}
 		elapsed = 0;
 		if (loop == LoopType.pingPong) { Vector3 back = from; from = to; to = back; }
 		else if (kind != Kind.Shake) Current = from;

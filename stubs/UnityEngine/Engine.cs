@@ -52,7 +52,7 @@ namespace UnityEngine
 			time += FrameTime;
 			frameCount++;
 			foreach (MonoBehaviour s in Live())
-				if (!s.started) { s.started = true; Call(s, "Start"); }
+				if (!s.started) { s.started = true; Run(s, "Start"); }
 			foreach (MonoBehaviour s in Live()) if (s.started) Call(s, "Update");
 			foreach (Coroutine c in coroutines.ToArray())
 				if (!c.done && c.frame < frameCount && time >= c.resumeAt - 1e-4) Step(c);
@@ -95,13 +95,15 @@ namespace UnityEngine
 		/// <summary>Sends a message to every script on the object; one that returns IEnumerator runs as a coroutine.</summary>
 		public static void Send(GameObject go, string method, params object[] args)
 		{
-			foreach (MonoBehaviour s in go.GetComponents<MonoBehaviour>())
-			{
-				if (s.destroyed) continue;
-				IEnumerator routine = Call(s, method, args) as IEnumerator;
-				if (routine != null) Start(s, method, routine);
-			}
+			foreach (MonoBehaviour s in go.GetComponents<MonoBehaviour>()) if (!s.destroyed) Run(s, method, args);
 			LoadPending();
+		}
+
+		/// <summary>Calls a method by name; one that returns IEnumerator runs as a coroutine.</summary>
+		static void Run(MonoBehaviour s, string method, params object[] args)
+		{
+			IEnumerator routine = Call(s, method, args) as IEnumerator;
+			if (routine != null) Start(s, method, routine);
 		}
 
 		internal static void Awaken(GameObject go)
