@@ -143,13 +143,9 @@ public class Host
 		FieldInfo f = target.GetType().GetField(member);
 		PropertyInfo p = target.GetType().GetProperty(member);
 		Type type = f != null ? f.FieldType : p.PropertyType;
-		object value;
-		if (type == typeof(Vector3))
-		{
-			float[] v = text.Split(',').Select(Number).ToArray();
-			value = new Vector3(v[0], v[1], v.Length > 2 ? v[2] : 0);
-		}
-		else value = Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
+		object value = type == typeof(Vector3) || type == typeof(Color)
+			? Activator.CreateInstance(type, text.Split(',').Select(t => (object)Number(t)).ToArray())
+			: Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
 		if (f != null) f.SetValue(target, value); else p.SetValue(target, value);
 	}
 
