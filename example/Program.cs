@@ -62,7 +62,7 @@ public class Host
 			case "hit": reached = Engine.Contact("OnCollisionEnter", Object(w[1]), Object(w[2])); break;
 			case "particles": reached = Engine.Particles(Object(w[1]), Object(w[2])); break;
 			case "wait": Engine.Run(Number(w[1])); break;
-			case "show": Console.WriteLine(Show(Object(w[1]))); break;
+			case "show": Console.WriteLine(Engine.Named(w[1]) == null ? w[1] + ": none" : Show(Engine.Named(w[1]))); break;
 			case "state": Console.WriteLine(State()); break;
 			default: throw new ArgumentException("unknown command: " + w[0]);
 		}
@@ -106,7 +106,8 @@ public class Host
 
 	/// <summary>
 	/// Puts a script on the object, as the scene would: each unset inspector field gets a blank placeholder
-	/// named after the field (FIELD=N gives an array N of them; FIELD=NAME names another object).
+	/// named after the field (FIELD=N gives an array N of them; FIELD=NAME names another object). A field
+	/// that holds a script stays empty unless it names an object.
 	/// </summary>
 	static void Add(GameObject go, string script, IEnumerable<string> settings)
 	{
@@ -123,7 +124,7 @@ public class Host
 				for (int i = 0; i < n; i++) items.SetValue(Placeholder(f.FieldType.GetElementType(), f.Name + " (" + i + ")"), i);
 				f.SetValue(c, items);
 			}
-			else if (f.GetValue(c) == null && typeof(UnityEngine.Object).IsAssignableFrom(f.FieldType))
+			else if (f.GetValue(c) == null && typeof(UnityEngine.Object).IsAssignableFrom(f.FieldType) && (value != null || !typeof(MonoBehaviour).IsAssignableFrom(f.FieldType)))
 				f.SetValue(c, Placeholder(f.FieldType, value ?? f.Name));
 		}
 	}
@@ -164,6 +165,7 @@ public class Host
 			else if (c is ParticleSystem) parts.Add("particles " + (((ParticleSystem)c).isPlaying ? "playing" : "stopped"));
 			else if (c is Collider) parts.Add(string.Format("{0} {1}{2}", c.GetType().Name, Of(((Collider)c).enabled), ((Collider)c).isTrigger ? " trigger" : ""));
 			else if (c is Rigidbody) parts.Add("gravity " + Of(((Rigidbody)c).useGravity));
+			else if (c is UnityStandardAssets.Water.WaterPart) parts.Add(c.GetType().Name + " handed " + ((UnityStandardAssets.Water.WaterPart)c).tile + " and " + ((UnityStandardAssets.Water.WaterPart)c).tileCamera);
 			else if (c is Image) parts.Add(string.Format("image {0:0.###} {1}", ((Image)c).fillAmount, ((Image)c).color));
 			else if (c is Behaviour && !(c is iTween)) parts.Add(c.GetType().Name + " " + Of(((Behaviour)c).enabled));
 		}

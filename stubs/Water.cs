@@ -6,8 +6,8 @@ namespace UnityStandardAssets.Water
 {
 	public abstract class WaterPart : MonoBehaviour
 	{
-		public Transform tile;
-		public Camera tileCamera;
+		public Transform tile { get; private set; }
+		public Camera tileCamera { get; private set; }
 		public void WaterTileBeingRendered(Transform tr, Camera currentCam) { tile = tr; tileCamera = currentCam; }
 	}
 
