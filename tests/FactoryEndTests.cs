@@ -7,15 +7,6 @@ using static Play;
 /// <summary>The factory levels, second half: flavouring, cooling, filling, sealing, stamping, boxes, loading, delivery, eating.</summary>
 public class FactoryEndTests
 {
-	static string Buttons(string target, string buttonsAndMethods)
-	{
-		StringBuilder lines = new StringBuilder();
-		string[] pairs = buttonsAndMethods.Split(' ');
-		for (int i = 0; i < pairs.Length; i += 2)
-			lines.Append("wire " + pairs[i] + " " + target + " " + pairs[i + 1] + "\nset " + pairs[i] + " tk2dButton.enabled false\n");
-		return lines.ToString();
-	}
-
 	[Fact]
 	public void FlavouringPoursGrindsMixesAndFillsThePipesInTheGuidedOrder()
 	{

@@ -7,14 +7,6 @@ using static Play;
 /// <summary>The factory levels, first half: baskets, sorting, crushing, washing, slicing, mixing.</summary>
 public class FactoryTests
 {
-	static string Buttons(string target, params string[] buttonsAndMethods)
-	{
-		StringBuilder lines = new StringBuilder();
-		for (int i = 0; i < buttonsAndMethods.Length; i += 2)
-			lines.Append("wire " + buttonsAndMethods[i] + " " + target + " " + buttonsAndMethods[i + 1] + "\nset " + buttonsAndMethods[i] + " tk2dButton.enabled false\n");
-		return lines.ToString();
-	}
-
 	const string Belt = "set line BoxCollider.isTrigger true\n";
 
 	[Fact]
@@ -43,7 +35,7 @@ public class FactoryTests
 	public void BadSeedsAreScannedAndDroppedOnTheirRawTargetsForThreeRounds()
 	{
 		StringBuilder setup = new StringBuilder("add divide divideScr wheel=17 light=2 rawseeds=3 exp=5 expS=5\nadd coll Colliderscript\nset coll BoxCollider.enabled true\n"
-			+ Belt + Buttons("divide", "valve", "movebelt", "sc_on", "onScanner"));
+			+ Belt + Buttons("divide", "valve movebelt sc_on onScanner"));
 		for (int s = 1; s <= 3; s++)
 		{
 			setup.Append("add seed" + s + " Colliderscript\ntag seed" + s + " seed1\nparent seed" + s + " line\nset seed" + s + " BoxCollider.isTrigger true\n");
@@ -86,7 +78,7 @@ public class FactoryTests
 	public void EachMachineCrushesInTwoTapsForThreeRounds()
 	{
 		Host host = Start("add crush crushing wheel=17 exp=6 expS=6\nadd collid Colliderscript\nset collid BoxCollider.enabled true\n" + Belt
-			+ Buttons("crush", "valve", "movebelt", "machine1", "on_machine1", "machine2", "on_machine2", "machine3", "on_machine3") + "set valve tk2dButton.enabled true\nwait 0.1");
+			+ Buttons("crush", "valve movebelt machine1 on_machine1 machine2 on_machine2 machine3 on_machine3") + "set valve tk2dButton.enabled true\nwait 0.1");
 		for (int round = 0; round < 3; round++)
 		{
 			host.Run((round == 0 ? "press valve\n" : "") + "wait 2.1\npress machine1\npress valve\nwait 0.1\npress machine2");
@@ -123,7 +115,7 @@ public class FactoryTests
 	public void TheWashingMachinesShowerAndFadeTheDirtForThreeRounds()
 	{
 		Host host = Start("add wash washing wheel=17 exp=6 expS=6\nadd collid1 Colliderscript\nset collid1 BoxCollider.enabled true\n" + Belt
-			+ Buttons("wash", "valve", "movebelt", "onbtn1", "on_machine1", "onbtn2", "on_machine2", "onbtn3", "on_machine3") + "set valve tk2dButton.enabled true\nwait 0.1");
+			+ Buttons("wash", "valve movebelt onbtn1 on_machine1 onbtn2 on_machine2 onbtn3 on_machine3") + "set valve tk2dButton.enabled true\nwait 0.1");
 		for (int round = 0; round < 3; round++)
 		{
 			host.Run((round == 0 ? "press valve\n" : "") + "wait 2.1\npress onbtn1\npress valve\nwait 0.1");
@@ -149,7 +141,7 @@ public class FactoryTests
 	{
 		StringBuilder setup = new StringBuilder("add slice slice wheels=12\nadd needle needlecollision\nadd needle2 needlecollision\ntag needle need\ntag needle2 need1\n"
 			+ "set needle BoxCollider.enabled true\nset needle2 BoxCollider.enabled true\nwire beltbtn slice beltmovement\n"
-			+ Buttons("slice", "on1", "machineon1btn", "on2", "machineon2btn", "onbtn1", "", "onbtn2", "", "onbtn3", ""));
+			+ Buttons("slice", "on1 machineon1btn on2 machineon2btn onbtn1 switchonbtn1 onbtn2 switchonbtn2 onbtn3 switchonbtn3"));
 		string[][] pieces = { new[] { "p31", "p3", "p21", "p2", "p1", "p1" }, new[] { "p61", "P6", "p51", "P5", "p41", "P4" } };
 		foreach (string[] round in pieces)
 			for (int n = 1; n <= 6; n++)
@@ -181,7 +173,7 @@ public class FactoryTests
 	public void MixingFeedsFifteenSeedsThenGrindsMixesAndEmptiesTheBox()
 	{
 		StringBuilder setup = new StringBuilder("add mixing mixing seeds=15 seed2=15 t_slice=60 pos=15\nadd s1 Colliderscript\ntag s1 seed1\nset s1 BoxCollider.isTrigger true\n"
-			+ Buttons("mixing", "onbtn1", "on_almondmac", "onbtn2", "on_pistamac", "onbtn3", "on_peanutmac", "on1", "mixMac1", "val", "KetcupInPipe") + "wire wheel mixing moveSeeds\n");
+			+ Buttons("mixing", "onbtn1 on_almondmac onbtn2 on_pistamac onbtn3 on_peanutmac on1 mixMac1 val KetcupInPipe") + "wire wheel mixing moveSeeds\n");
 		foreach (string layer in "blackLayer saltLayer t1layer t2layer t3layer t2front t3front".Split(' ')) setup.Append("set " + layer + " SpriteRenderer.color 1,1,1,0\n");
 		for (int i = 0; i < 15; i++) setup.Append("tag \"seed2 (" + i + ")\" seed4\nset \"seed2 (" + i + ")\" BoxCollider.enabled false\nparent \"seed2 (" + i + ") dot\" \"seed2 (" + i + ")\"\nset \"seed2 (" + i + ") dot\" SpriteRenderer.enabled false\n");
 		Host host = Start(setup + "wait 0.1\npress wheel\npress wheel\nmeet s1 \"seed2 (1)\"\nwait 2.3");
