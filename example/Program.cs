@@ -17,7 +17,9 @@ public class Host
 	{
 		Host host = new Host();
 		using (TextReader input = args.Length > 0 ? File.OpenText(args[0]) : Console.In)
-			for (string line; (line = input.ReadLine()) != null;) host.Do(line);
+			for (string line; (line = input.ReadLine()) != null;)
+				try { host.Do(line); }
+				catch (Exception e) { Console.WriteLine("error: " + e.Message); }
 	}
 
 	public Host()

@@ -19,7 +19,7 @@ namespace UnityEngine
 		static object pendingScene;
 
 		public static double time { get; private set; }
-		public static int frameCount { get; private set; }
+		static int frameCount;
 		public static string scene { get; private set; } = "";
 
 		/// <summary>Called with the scene's name or build index once a scene has been loaded.</summary>
@@ -68,12 +68,12 @@ namespace UnityEngine
 
 		static IEnumerable<MonoBehaviour> Live()
 		{
-			return objects.ToArray().Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<MonoBehaviour>())
+			return objects.ToArray().SelectMany(o => o.GetComponents<MonoBehaviour>())
 				.Where(s => s.enabled && !s.destroyed && s.gameObject.activeInHierarchy).ToArray();
 		}
 
 		/// <summary>Calls a method by name on a script, private ones included; null where it has none.</summary>
-		public static object Call(MonoBehaviour s, string method, params object[] args)
+		internal static object Call(MonoBehaviour s, string method, params object[] args)
 		{
 			MethodInfo m = null;
 			for (Type t = s.GetType(); m == null && t != null; t = t.BaseType)
@@ -176,27 +176,27 @@ namespace UnityEngine
 			if (SceneLoaded != null) SceneLoaded(scene);
 		}
 
-		static bool Touchable(GameObject go)
+		/// <summary>The collider that lets the object be touched: none while it is inactive or has no enabled collider.</summary>
+		static Collider Touchable(GameObject go)
 		{
-			return go != null && go.activeInHierarchy && go.GetComponents<Collider>().Any(c => c.enabled);
+			return go == null || !go.activeInHierarchy ? null : go.GetComponents<Collider>().FirstOrDefault(c => c.enabled);
 		}
 
 		/// <summary>Two objects meeting: each gets the message, as the physics would send it, while both can touch.</summary>
 		public static bool Contact(string message, GameObject a, GameObject b)
 		{
-			if (!Touchable(a) || !Touchable(b)) return false;
+			Collider ca = Touchable(a), cb = Touchable(b);
+			if (ca == null || cb == null) return false;
 			bool collision = message == "OnCollisionEnter";
-			object forA = collision ? new Collision(b) : (object)b.GetComponents<Collider>().First(c => c.enabled);
-			object forB = collision ? new Collision(a) : (object)a.GetComponents<Collider>().First(c => c.enabled);
-			Send(a, message, forA);
-			Send(b, message, forB);
+			Send(a, message, collision ? new Collision(b) : (object)cb);
+			Send(b, message, collision ? new Collision(a) : (object)ca);
 			return true;
 		}
 
 		/// <summary>The particles of emitter hitting target: both are told of the other.</summary>
 		public static bool Particles(GameObject emitter, GameObject target)
 		{
-			if (emitter == null || !emitter.activeInHierarchy || !Touchable(target)) return false;
+			if (emitter == null || !emitter.activeInHierarchy || Touchable(target) == null) return false;
 			Send(emitter, "OnParticleCollision", target);
 			Send(target, "OnParticleCollision", emitter);
 			return true;
@@ -205,7 +205,7 @@ namespace UnityEngine
 		/// <summary>A tap on the object's collider.</summary>
 		public static bool Click(GameObject go)
 		{
-			if (!Touchable(go)) return false;
+			if (Touchable(go) == null) return false;
 			Send(go, "OnMouseDown");
 			return true;
 		}
@@ -213,7 +213,7 @@ namespace UnityEngine
 		/// <summary>The pointer pressed on the object and moved to a point of the world.</summary>
 		public static bool Drag(GameObject go, Vector3 to)
 		{
-			if (!Touchable(go)) return false;
+			if (Touchable(go) == null) return false;
 			Vector3 from = go.transform.position;
 			Input.mousePosition = Camera.main.WorldToScreenPoint(from);
 			Send(go, "OnMouseDown");
