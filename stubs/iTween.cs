@@ -78,7 +78,7 @@ public class iTween : MonoBehaviour
 		begun = true;
 		from = Current;
 		string vectorKey = kind == Kind.Move ? "position" : kind == Kind.Scale ? "scale" : "amount";
-		Vector3 given = args.ContainsKey(vectorKey) ? (Vector3)args[vectorKey] : (kind == Kind.Move || kind == Kind.Scale || kind == Kind.Rotate ? from : Vector3.zero);
+		Vector3 given = args.ContainsKey(vectorKey) ? (Vector3)args[vectorKey] : kind == Kind.RotateBy || kind == Kind.Shake ? Vector3.zero : from;
 		given = new Vector3(Number("x", given.x, args), Number("y", given.y, args), Number("z", given.z, args));
 		if (kind == Kind.Rotate) given = from + new Vector3(Turn(from.x, given.x), Turn(from.y, given.y), Turn(from.z, given.z));
 		to = kind == Kind.RotateBy ? from + given : given;
