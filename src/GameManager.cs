@@ -1,8 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// The state that the scenes share: one instance for the whole run, kept across scene loads, so each
-/// scene resets what it uses in its own Start.
+/// The state that the scenes share: one instance for the whole run, kept across scene loads. The menu's
+/// and the factory levels' scripts reset what they use in Start; the farm's (on_mouseDown, on_trigger,
+/// spary_collider) do not, so their counts carry over.
 /// </summary>
 public class GameManager : MonoBehaviour
 {

@@ -279,6 +279,7 @@ public class slice : MonoBehaviour
 	{
 		GameObject.Find("btnsound").GetComponent<AudioSource>().Play();
 		GameObject.Find("hit1").GetComponent<ParticleSystem>().Play();
+		GameObject.Find("onbtn1").GetComponent<tk2dButton>().enabled = false;
 		GameObject.Find("msound").GetComponent<AudioSource>().Play();
 		// OnComplete looks for "on1" on this gameObject, so the coroutine method name must match
 		// this string.
@@ -290,8 +291,8 @@ public class slice : MonoBehaviour
 	{
 		GameObject.Find("btnsound").GetComponent<AudioSource>().Play();
 		GameObject.Find("hit2").GetComponent<ParticleSystem>().Play();
-		// Unlike onbtn1, onbtn2 and onbtn3 are disabled at the start of the press, so a second tap
-		// cannot start another tween before on2/on3 re-arm them.
+		// Each switch button is disabled at the start of the press, so a second tap cannot start
+		// another tween before on1/on2/on3 re-arm it.
 		GameObject.Find("onbtn2").GetComponent<tk2dButton>().enabled = false;
 		GameObject.Find("msound").GetComponent<AudioSource>().Play();
 		iTween.MoveTo(GameObject.Find("machine2"), iTween.Hash("y", 1.6f, "time", 1f, "islocal", true, "easetype", iTween.EaseType.linear, "OnComplete", "on2", "OnCompleteTarget", gameObject));

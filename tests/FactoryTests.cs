@@ -152,8 +152,9 @@ public class FactoryTests
 		{
 			host.Run("press beltbtn\nwait 1.6\npress beltbtn\npress on1");
 			Assert.False(Get<BoxCollider>(round[0] + "1").enabled);
-			for (int m = 1; m <= 3; m++) host.Run("press onbtn" + m + "\nwait 2.1\npress onbtn" + m);
+			for (int m = 1; m <= 3; m++) host.Run("press onbtn" + m + "\npress onbtn" + m + "\nwait 2.1\npress onbtn" + m);
 			Assert.True(GM.b && GM.c);
+			Assert.Equal(round == pieces[0] ? null : Obj("machine1").transform, Obj("potato6").transform.parent);
 			for (int n = 1; n <= 6; n++)
 				host.Run("press on1\nhit " + round[0] + n + " needle\nhit " + round[2] + n + " needle\npress on2\nhit " + round[4] + n + " needle2\nwait 1.1");
 			Assert.True(Get<SpriteRenderer>("s" + round[4].Substring(1, 1)).enabled);
