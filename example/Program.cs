@@ -50,6 +50,12 @@ public class Host
 			case "active": Object(w[1]).SetActive(bool.Parse(w[2])); break;
 			case "set": Set(Component(Object(w[1]), w[2].Split('.')[0]), w[2].Split('.')[1], w[3]); break;
 			case "gm": Set(GameManager.Instance, w[1], w[2]); break;
+			case "mesh":
+				Mesh mesh = Object(w[1]).GetComponent<MeshFilter>().mesh;
+				mesh.normals = (Vector3[])Value(typeof(Vector3[]), w[2]);
+				mesh.subMeshCount = w.Count - 3;
+				for (int i = 3; i < w.Count; i++) mesh.SetTriangles(w[i].Split(',').Select(int.Parse).ToArray(), i - 3);
+				break;
 			case "wire":
 				tk2dButton button = Object(w[1]).GetComponent<tk2dButton>();
 				button.targetObject = Object(w[2]);
@@ -145,11 +151,23 @@ public class Host
 	{
 		FieldInfo f = target.GetType().GetField(member);
 		PropertyInfo p = target.GetType().GetProperty(member);
-		Type type = f != null ? f.FieldType : p.PropertyType;
-		object value = type == typeof(Vector3) || type == typeof(Color)
+		object value = Value(f != null ? f.FieldType : p.PropertyType, text);
+		if (f != null) f.SetValue(target, value); else p.SetValue(target, value);
+	}
+
+	/// <summary>A value written as text: a vector or a colour as x,y,z, an array as its items between semicolons.</summary>
+	static object Value(Type type, string text)
+	{
+		if (type.IsArray)
+		{
+			string[] items = text.Split(';');
+			Array array = Array.CreateInstance(type.GetElementType(), items.Length);
+			for (int i = 0; i < items.Length; i++) array.SetValue(Value(type.GetElementType(), items[i]), i);
+			return array;
+		}
+		return type == typeof(Vector3) || type == typeof(Color)
 			? Activator.CreateInstance(type, text.Split(',').Select(t => (object)Number(t)).ToArray())
 			: Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
-		if (f != null) f.SetValue(target, value); else p.SetValue(target, value);
 	}
 
 	/// <summary>One line of what a player would see of the object.</summary>
@@ -166,6 +184,7 @@ public class Host
 			else if (c is AudioSource) parts.Add("audio " + (((AudioSource)c).isPlaying ? "playing" : "stopped"));
 			else if (c is ParticleSystem) parts.Add("particles " + (((ParticleSystem)c).isPlaying ? "playing" : "stopped"));
 			else if (c is Collider) parts.Add(string.Format("{0} {1}{2}", c.GetType().Name, Of(((Collider)c).enabled), ((Collider)c).isTrigger ? " trigger" : ""));
+			else if (c is MeshFilter) parts.Add(Of(((MeshFilter)c).mesh));
 			else if (c is Rigidbody) parts.Add("gravity " + Of(((Rigidbody)c).useGravity));
 			else if (c is UnityStandardAssets.Water.WaterPart) parts.Add(c.GetType().Name + " handed " + ((UnityStandardAssets.Water.WaterPart)c).tile + " and " + ((UnityStandardAssets.Water.WaterPart)c).tileCamera);
 			else if (c is Image) parts.Add(string.Format("image {0:0.###} {1}", ((Image)c).fillAmount, ((Image)c).color));
@@ -177,6 +196,12 @@ public class Host
 	}
 
 	static string Of(bool enabled) { return enabled ? "on" : "off"; }
+
+	/// <summary>A mesh's normals and the triangles of each sub-mesh.</summary>
+	static string Of(Mesh mesh)
+	{
+		return "mesh normals " + string.Join(" ", mesh.normals) + ", triangles " + string.Join(" ", Enumerable.Range(0, mesh.subMeshCount).Select(m => string.Join(",", mesh.GetTriangles(m))));
+	}
 
 	/// <summary>The shared state, the loading screen's number and the scene loaded.</summary>
 	public static string State()

@@ -1,6 +1,7 @@
 // Stand-in for the iTween tweening asset (not the asset itself): each tween is a component on its object
 // that moves, scales, turns or shakes it over frames, and at its end sends OnComplete to OnCompleteTarget. Every ease type is interpolated linearly, and
-// angles are in degrees.
+// angles are in degrees. A tween begins at its call or once its delay has run out, and then ends any running tween of the same kind on its
+// object where it stands, so the later call takes over.
 using System;
 using System.Collections;
 using UnityEngine;
@@ -47,6 +48,13 @@ public class iTween : MonoBehaviour
 		t.local = args.ContainsKey("islocal") && (bool)args["islocal"];
 		t.delay = Number("delay", 0, args);
 		t.loop = args.ContainsKey("looptype") ? (LoopType)args["looptype"] : LoopType.none;
+		if (t.delay <= 0) t.TakeOver();
+	}
+
+	/// <summary>Ends the running tweens of this kind on the object where they stand, so this one takes over.</summary>
+	void TakeOver()
+	{
+		foreach (iTween older in gameObject.GetComponents<iTween>()) if (older.begun && older.kind == kind) Destroy(older);
 	}
 
 	static float Number(string key, float otherwise, Hashtable args)
@@ -75,6 +83,7 @@ public class iTween : MonoBehaviour
 	/// <summary>The target is taken from where the object stands when the delay has run out.</summary>
 	void Begin()
 	{
+		TakeOver();
 		begun = true;
 		from = Current;
 		string vectorKey = kind == Kind.Move ? "position" : kind == Kind.Scale ? "scale" : "amount";
@@ -94,6 +103,7 @@ public class iTween : MonoBehaviour
 
 	void Update()
 	{
+		if (destroyed) return;
 		if (delay > 0) { delay -= Time.deltaTime; return; }
 		if (!begun) Begin();
 		elapsed += Time.deltaTime;

@@ -146,7 +146,7 @@ public class FactoryEndTests
 	[Fact]
 	public void FiveBoxesLoadInTurnAndTheTruckDrivesOff()
 	{
-		StringBuilder setup = new StringBuilder("add loader loadboxes trail1=5\nadd slot box_collider pos=5\ntag slot empty\nset slot BoxCollider.enabled true\nset truck Transform.localPosition 2,-1,0\n");
+		StringBuilder setup = new StringBuilder("add loader loadboxes trail1=5\nadd slot box_collider\nset slot box_collider.pos 0,1,0;1,1,0;2,1,0;3,1,0;4,1,0\ntag slot empty\nset slot BoxCollider.enabled true\nset truck Transform.localPosition 2,-1,0\n");
 		for (int i = 1; i <= 5; i++) setup.Append("tag box" + i + " box\nadd box" + i + " Drag\nset box" + i + " BoxCollider.enabled false\n");
 		Host host = Start(setup + "wait 0.1\nhit slot box4\nhit slot box5");
 		Assert.Equal(1, GM.countl1);
@@ -156,6 +156,7 @@ public class FactoryEndTests
 		Assert.Equal("bg", Get<TrailRenderer>("trail1 (4)").sortingLayerName);
 		host.Run("hit slot box5\nwait 1.1\nhit slot box4\nwait 1.1\nhit slot box3\nwait 1.1\nhit slot box2\nwait 1.1\nhit slot box1\nwait 2.7");
 		Assert.Equal(5, GM.countl1);
+		Assert.Equal(4f, Obj("box1").transform.localPosition.x);
 		Assert.Equal(11.38f, Obj("truck").transform.localPosition.x, 2);
 		host.Run("wait 1.6");
 		Assert.Equal(1.49f, Obj("next").transform.localPosition.y, 2);

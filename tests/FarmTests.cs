@@ -62,11 +62,12 @@ public class FarmTests
 		Assert.False(Get<ParticleSystem>("seed_particle").isPlaying);
 		host.Run("meet seed_packet seed_collider_1");
 		Assert.True(Get<ParticleSystem>("seed_particle").isPlaying);
-		host.Run(Repeat(6, i => "leave seed_packet seed_collider_" + (i + 1)) + "wait 0.1");
+		host.Run("wait 0.5\n" + Repeat(6, i => "leave seed_packet seed_collider_" + (i + 1)) + "wait 0.1");
 		Assert.Equal("Untagged", Obj("seed_collider_6").tag);
 		Assert.Null(Get<Drag>("seed_packet"));
 		host.Run("wait 1");
 		Assert.Equal(10f, Obj("seed_packet").transform.position.x, 2);
+		Assert.Equal(0f, Obj("seed_packet").transform.eulerAngles.z, 2);
 		host.Run("call scene_1 scene_1_next\nwait 0.5");
 		Assert.Equal("", Engine.scene);
 		host.Run("wait 0.6");
