@@ -103,7 +103,6 @@ public class iTween : MonoBehaviour
 
 	void Update()
 	{
-		if (destroyed) return;
 		if (delay > 0) { delay -= Time.deltaTime; return; }
 		if (!begun) Begin();
 		elapsed += Time.deltaTime;

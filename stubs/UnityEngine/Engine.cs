@@ -72,9 +72,10 @@ namespace UnityEngine
 				.Where(s => s.enabled && !s.destroyed && s.gameObject.activeInHierarchy).ToArray();
 		}
 
-		/// <summary>Calls a method by name on a script, private ones included; null where it has none.</summary>
+		/// <summary>Calls a method by name on a script, private ones included; null where it has none or was destroyed earlier in the frame.</summary>
 		internal static object Call(MonoBehaviour s, string method, params object[] args)
 		{
+			if (s.destroyed) return null;
 			MethodInfo m = null;
 			for (Type t = s.GetType(); m == null && t != null; t = t.BaseType)
 				m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
