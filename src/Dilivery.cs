@@ -50,8 +50,8 @@ public class Dilivery : MonoBehaviour {
 						// At 5 units per second, about 2.7 s of driving takes the road from 0 to
 						// past -13.7 if it starts at 0.
 						bg.transform.Translate(-5f * Time.deltaTime, 0, 0);
-						// Started every frame while driving, so new looping spin tweens pile up on
-						// each wheel until moveCar_up stops them.
+						// Started every frame while driving; each frame's spin takes over from the last,
+						// so each wheel keeps one until moveCar_up stops it.
 						iTween.RotateBy (GameObject.Find ("t1"), iTween.Hash ("z", -45f, "speed", 200f,"looptype",iTween.LoopType.loop,"easetype", iTween.EaseType.linear));
 						iTween.RotateBy(GameObject.Find ("t2"), iTween.Hash ("z", -45f, "speed", 200f,"looptype",iTween.LoopType.loop,"easetype", iTween.EaseType.linear));
 						iTween.RotateBy(GameObject.Find ("t3"), iTween.Hash ("z", -45f, "speed", 200f,"looptype",iTween.LoopType.loop,"easetype", iTween.EaseType.linear));
