@@ -20,6 +20,8 @@ public class Dilivery : MonoBehaviour {
 	/// </summary>
 	public void moveCar_down()
 	{
+		// Once the road has reached its end, the drive is over and the button drives no more.
+		if (GameObject.Find ("bg").transform.localPosition.x < -13.7f) return;
 		GameManager.Instance.move_car = true;
 		GameObject.Find ("truckS").GetComponent<AudioSource>().Play();
 	}

@@ -741,10 +741,11 @@ public class Flavoring : MonoBehaviour {
 				// after about 450 frames, roughly 7.5 seconds. Speed depends on frame rate, not on
 				// time.
 				arr1 [a].GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, arr1 [a].GetComponent<SpriteRenderer>().color.a + 0.002f);
-				// Any one sprite crossing 0.9 clears fg4, but the loop still runs to the end for
-				// this frame. If several sprites cross in the same frame, MoveHand1 is started
-				// more than once.
-				if (arr1 [a].GetComponent<SpriteRenderer> ().color.a > 0.9f) {
+				// Any one sprite past 0.9 clears fg4 once the third grinder's switch shows off, so
+				// the hand goes back to the first switch only when all three run. The loop still
+				// runs to the end for this frame. If several sprites are past 0.9 in the same
+				// frame, MoveHand1 is started more than once.
+				if (arr1 [a].GetComponent<SpriteRenderer> ().color.a > 0.9f && GameObject.Find("onbtn3").GetComponent<SpriteRenderer>().sprite==off) {
 					Debug.Log ("abcccc");
 					GameManager.Instance.fg4 = false;
 					StartCoroutine ("MoveHand1");
@@ -780,8 +781,9 @@ public class Flavoring : MonoBehaviour {
 				// down to 0.5 takes around 200 frames.
 				arr1 [m].GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, arr1 [m].GetComponent<SpriteRenderer>().color.a - 0.002f);
 				// This threshold is reached well before alpha gets near zero, so the almond
-				// sprites stay half visible after mixing.
-				if (arr1 [m].GetComponent<SpriteRenderer> ().color.a < 0.5f) {
+				// sprites stay half visible after mixing, unless the third mixer's switch is
+				// pressed late: the hand waits until that switch shows off2.
+				if (arr1 [m].GetComponent<SpriteRenderer> ().color.a < 0.5f && GameObject.Find("on3").GetComponent<SpriteRenderer>().sprite==off2) {
 					GameManager.Instance.fg7 = false;
 					// This restarts mixhand1, which points again at the first mixer's button, so
 					// the player is prompted to switch that mixer off.

@@ -29,7 +29,9 @@ public class ReverseNormals : MonoBehaviour {
 				mesh.SetTriangles(triangles, m);
 			}
 		}
-		// Fetches a MeshCollider with no null check, so an object without one throws here.
-		GetComponent<MeshCollider>().sharedMesh = filter.mesh;
+		// An object without a MeshCollider keeps only the flipped mesh.
+		MeshCollider meshCollider = GetComponent<MeshCollider>();
+		if (meshCollider != null)
+			meshCollider.sharedMesh = filter.mesh;
 	}
 }

@@ -144,6 +144,8 @@ public class on_trigger : MonoBehaviour
 				// The brush counts as done once alpha drops below 0.05, which is about ten passes
 				// starting from full alpha.
 				if (col.gameObject.GetComponent<SpriteRenderer> ().color.a < 0.05f) {
+					// The dirt takes no more rubs, so this arm is counted once.
+					col.enabled = false;
 					// Stops this brush's own tweens before the arm animation is handed over.
 					iTween.Stop (gameObject);
                                         
@@ -170,6 +172,7 @@ public class on_trigger : MonoBehaviour
 			if (col.gameObject.transform.tag == "dirt") {
 				col.gameObject.GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1f, col.gameObject.GetComponent<SpriteRenderer> ().color.a - 0.1f);
 				if (col.gameObject.GetComponent<SpriteRenderer> ().color.a < 0.05f) {
+					col.enabled = false;
 					iTween.Stop (gameObject);   
                     GameObject.Find("shovel digging (1)").GetComponent<AudioSource>().Stop(); 
 					GameObject.Find ("rub_brush_arm_2").GetComponent<Animator> ().enabled = false;
@@ -192,6 +195,7 @@ public class on_trigger : MonoBehaviour
 			if (col.gameObject.transform.tag == "dirt") {
 				col.gameObject.GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1f, col.gameObject.GetComponent<SpriteRenderer> ().color.a - 0.1f);
 				if (col.gameObject.GetComponent<SpriteRenderer> ().color.a < 0.05f) {
+					col.enabled = false;
                     GameObject.Find("shovel digging (1)").GetComponent<AudioSource>().Stop(); 
 					iTween.Stop (gameObject); 
 					GameObject.Find ("rub_brush_arm_3").GetComponent<Animator> ().enabled = false;

@@ -517,7 +517,7 @@ public class slice : MonoBehaviour
 				}
 				if (GameManager.Instance.countpiece2 == 4)
 				{
-					iTween.MoveTo(GameObject.Find("machine1b"), iTween.Hash("x", -2.51f, "y", 2.43f, "time", 1f, "islocal", true, "easetype", iTween.EaseType.linear));
+					iTween.MoveTo(GameObject.Find("machine1b"), iTween.Hash("x", -2.51f, "y", 2.26f, "time", 1f, "islocal", true, "easetype", iTween.EaseType.linear));
 					GameObject.Find("p61" + ia).GetComponent<BoxCollider>().enabled = true;
 					GameObject.Find("p51" + ia).GetComponent<BoxCollider>().enabled = true;
 				}

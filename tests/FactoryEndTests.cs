@@ -7,8 +7,8 @@ using static Play;
 /// <summary>The factory levels, second half: flavouring, cooling, filling, sealing, stamping, boxes, loading, delivery, eating.</summary>
 public class FactoryEndTests
 {
-	[Fact]
-	public void FlavouringPoursGrindsMixesAndFillsThePipesInTheGuidedOrder()
+	/// <summary>The flavouring level up to its three grinders: the valves poured and closed, the first grinder's switch on.</summary>
+	static Host FlavouringUpToTheGrinders()
 	{
 		StringBuilder setup = new StringBuilder("add flavor Flavoring arr1=11 arr2=11 arr3=11\n" + Buttons("flavor", "val1 openval1 val2 openval2 val3 openval3 val4 openval4 "
 			+ "val5 openval5 val6 openval6 onbtn1 on_almondmac onbtn2 on_pistamac onbtn3 on_peanutmac on1 mixMac1 on2 mixMac2 on3 mixMac3"));
@@ -20,6 +20,13 @@ public class FactoryEndTests
 		host.Run("press val3\nwait 3.3\npress val2\nwait 3.3\npress val1");
 		Assert.False(Get<ParticleSystem>("pour_ketchup").isPlaying);
 		Assert.True(Get<tk2dButton>("onbtn1").enabled);
+		return host;
+	}
+
+	[Fact]
+	public void FlavouringPoursGrindsMixesAndFillsThePipesInTheGuidedOrder()
+	{
+		Host host = FlavouringUpToTheGrinders();
 		host.Run("press onbtn1\npress onbtn2\npress onbtn3\nwait 13");
 		Assert.InRange(Get<SpriteRenderer>("arr1 (10)").color.a, 0.9f, 0.91f);
 		Assert.InRange(Get<SpriteRenderer>("arr3 (10)").color.a, 0.9f, 0.91f);
@@ -35,6 +42,18 @@ public class FactoryEndTests
 		Assert.Equal(1.28f, Obj("next").transform.localPosition.y, 2);
 		host.Run("call flavor next");
 		Assert.Equal(8, LoadingScene.SceneNumber);
+	}
+
+	[Fact]
+	public void FlavouringsHandWaitsForASlowPlayerToSwitchOnTheThirdGrinderAndMixer()
+	{
+		Host host = FlavouringUpToTheGrinders();
+		host.Run("press onbtn1\nwait 13");
+		Assert.Equal(0.65f, Obj("hand").transform.localPosition.x, 2);
+		Assert.False(Get<tk2dButton>("onbtn1").enabled);
+		host.Run("press onbtn2\nwait 0.3\npress onbtn3\nwait 0.3\npress onbtn1\nwait 0.3\npress onbtn2\nwait 0.3\npress onbtn3\nwait 10.5\npress on1\nwait 10");
+		Assert.Equal(-2.79f, Obj("mixmac1").transform.localPosition.x, 2);
+		Assert.Equal(-0.67f, Obj("hand").transform.localPosition.x, 2);
 	}
 
 	[Fact]

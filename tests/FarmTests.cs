@@ -145,7 +145,8 @@ public class FarmTests
 		host.Run("wait 3.2");
 		Assert.True(Obj("dirt_1").activeSelf);
 		Assert.Equal(8, GM.wash_count);
-		host.Run(Repeat(3, i => "meet brush_" + (i + 1) + " dirt_" + (i + 1)) + "wait 3.2");
+		// The first brush is rubbed on its dirt again while its arm moves away; that arm counts once.
+		host.Run(Repeat(3, i => "meet brush_" + (i + 1) + " dirt_" + (i + 1)) + "wait 1\nmeet brush_1 dirt_1\nwait 3.2");
 		Assert.False(Obj("dirt_2").activeSelf);
 		Assert.True(Get<Button>("arm3_on").enabled);
 		Assert.Equal(12, GM.wash_count);

@@ -60,6 +60,10 @@ public class MenuTests
 		Assert.Null(Engine.Named("Main"));
 		Assert.Null(Engine.Named("wheel (0)"));
 		Assert.Equal(9, GM.wash_count);
+		// The menu is loaded again with its own copy of the music, which goes.
+		host.Run("add bgS2 BgSoundScript\nwait 0.1");
+		Assert.NotNull(Engine.Named("bgS"));
+		Assert.Null(Engine.Named("bgS2"));
 	}
 
 	[Fact]
