@@ -1,4 +1,3 @@
-using System;
 using System.Collections;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -13,28 +12,10 @@ public class FillBox : MonoBehaviour
 	private void Start()
 	{
 		TeldetixAli.ShowAddBanner(TeldetixAli.TeldetixAdPostion.BottomCenter);
-		iTween.MoveTo(GameObject.Find("banner"), iTween.Hash(new object[]
-		{
-			"y",
-			0.83f,
-			"easetype",
-			iTween.EaseType.easeInOutBounce,
-			"time",
-			1
-		}));
+		iTween.MoveTo(GameObject.Find("banner"), iTween.Hash("y", 0.83f, "easetype", iTween.EaseType.easeInOutBounce, "time", 1));
 		// The delay of 2 lets the first one-second drop finish and the banner stay visible for one
 		// second before it moves back to y 4.18.
-		iTween.MoveTo(GameObject.Find("banner"), iTween.Hash(new object[]
-		{
-			"y",
-			4.18f,
-			"easetype",
-			iTween.EaseType.easeInOutBounce,
-			"time",
-			1,
-			"delay",
-			2
-		}));
+		iTween.MoveTo(GameObject.Find("banner"), iTween.Hash("y", 4.18f, "easetype", iTween.EaseType.easeInOutBounce, "time", 1, "delay", 2));
 		// Shared GameManager state persists across scenes, so every flag and counter used here is
 		// reset before the first tap.
 		GameManager.Instance.flag = true;
@@ -46,19 +27,7 @@ public class FillBox : MonoBehaviour
 		GameManager.Instance.count = 1;
 		GameManager.Instance.ctr = 0;
 		GameObject.Find("hand").transform.localPosition = new Vector3(2.47f, -0.7f);
-		iTween.ScaleTo(GameObject.Find("hand"), iTween.Hash(new object[]
-		{
-			"x",
-			1.2f,
-			"y",
-			1.2f,
-			"time",
-			0.2f,
-			"easetype",
-			iTween.EaseType.linear,
-			"looptype",
-			iTween.LoopType.pingPong
-		}));
+		iTween.ScaleTo(GameObject.Find("hand"), iTween.Hash("x", 1.2f, "y", 1.2f, "time", 0.2f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong));
 	}
 
 	public void movebelt()
@@ -72,48 +41,26 @@ public class FillBox : MonoBehaviour
 		// for the first run and move2 for later runs.
 		if (GameManager.Instance.flag)
 		{
-			iTween.RotateTo(GameObject.Find("valve"), iTween.Hash(new object[]
-			{
-				"z",
-				50f,
-				"time",
-				0.01f,
-				"delay",
-				0.1f,
-				"easetype",
-				iTween.EaseType.linear
-			}));
+			iTween.RotateTo(GameObject.Find("valve"), iTween.Hash("z", 50f, "time", 0.01f, "delay", 0.1f, "easetype", iTween.EaseType.linear));
 			GameManager.Instance.flag = false;
 			if (GameManager.Instance.fg2)
 			{
-				base.StartCoroutine("move1");
+				StartCoroutine("move1");
 				return;
 			}
-			base.StartCoroutine("move2");
-			return;
+			StartCoroutine("move2");
 		}
 		else
 		{
-			iTween.RotateTo(GameObject.Find("valve"), iTween.Hash(new object[]
-			{
-				"z",
-				-50f,
-				"time",
-				0.01f,
-				"delay",
-				0.1f,
-				"easetype",
-				iTween.EaseType.linear
-			}));
+			iTween.RotateTo(GameObject.Find("valve"), iTween.Hash("z", -50f, "time", 0.01f, "delay", 0.1f, "easetype", iTween.EaseType.linear));
 			// Wheel tweens loop forever, so they must be stopped explicitly; wheel needs at least
 			// 17 entries or this throws.
 			for (int i = 0; i < 17; i++)
 			{
-				iTween.Stop(this.wheel[i]);
+				iTween.Stop(wheel[i]);
 			}
 			GameObject.Find("beltS").GetComponent<AudioSource>().Stop();
-			base.StartCoroutine("AttachDrag");
-			return;
+			StartCoroutine("AttachDrag");
 		}
 	}
 
@@ -136,85 +83,12 @@ public class FillBox : MonoBehaviour
 		GameObject.Find("p4front").AddComponent<Drag>();
 		GameObject.Find("p5front").AddComponent<Drag>();
 		GameObject.Find("p6front").AddComponent<Drag>();
-		iTween.ScaleTo(GameObject.Find("p1front"), iTween.Hash(new object[]
-		{
-			"x",
-			1.1f,
-			"y",
-			1.1f,
-			"time",
-			0.2f,
-			"easetype",
-			iTween.EaseType.linear,
-			"looptype",
-			iTween.LoopType.pingPong
-		}));
-		iTween.ScaleTo(GameObject.Find("p2front"), iTween.Hash(new object[]
-		{
-			"x",
-			1.1f,
-			"y",
-			1.1f,
-			"time",
-			0.2f,
-			"easetype",
-			iTween.EaseType.linear,
-			"looptype",
-			iTween.LoopType.pingPong
-		}));
-		iTween.ScaleTo(GameObject.Find("p3front"), iTween.Hash(new object[]
-		{
-			"x",
-			1.1f,
-			"y",
-			1.1f,
-			"time",
-			0.2f,
-			"easetype",
-			iTween.EaseType.linear,
-			"looptype",
-			iTween.LoopType.pingPong
-		}));
-		iTween.ScaleTo(GameObject.Find("p4front"), iTween.Hash(new object[]
-		{
-			"x",
-			1.1f,
-			"y",
-			1.1f,
-			"time",
-			0.2f,
-			"easetype",
-			iTween.EaseType.linear,
-			"looptype",
-			iTween.LoopType.pingPong
-		}));
-		iTween.ScaleTo(GameObject.Find("p5front"), iTween.Hash(new object[]
-		{
-			"x",
-			1.1f,
-			"y",
-			1.1f,
-			"time",
-			0.2f,
-			"easetype",
-			iTween.EaseType.linear,
-			"looptype",
-			iTween.LoopType.pingPong
-		}));
-		iTween.ScaleTo(GameObject.Find("p6front"), iTween.Hash(new object[]
-		{
-			"x",
-			1.1f,
-			"y",
-			1.1f,
-			"time",
-			0.2f,
-			"easetype",
-			iTween.EaseType.linear,
-			"looptype",
-			iTween.LoopType.pingPong
-		}));
-		yield break;
+		iTween.ScaleTo(GameObject.Find("p1front"), iTween.Hash("x", 1.1f, "y", 1.1f, "time", 0.2f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong));
+		iTween.ScaleTo(GameObject.Find("p2front"), iTween.Hash("x", 1.1f, "y", 1.1f, "time", 0.2f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong));
+		iTween.ScaleTo(GameObject.Find("p3front"), iTween.Hash("x", 1.1f, "y", 1.1f, "time", 0.2f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong));
+		iTween.ScaleTo(GameObject.Find("p4front"), iTween.Hash("x", 1.1f, "y", 1.1f, "time", 0.2f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong));
+		iTween.ScaleTo(GameObject.Find("p5front"), iTween.Hash("x", 1.1f, "y", 1.1f, "time", 0.2f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong));
+		iTween.ScaleTo(GameObject.Find("p6front"), iTween.Hash("x", 1.1f, "y", 1.1f, "time", 0.2f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong));
 	}
 
 	/// <summary>
@@ -223,32 +97,10 @@ public class FillBox : MonoBehaviour
 	/// </summary>
 	private IEnumerator move1()
 	{
-		iTween.MoveTo(GameObject.Find("line"), iTween.Hash(new object[]
-		{
-			"x",
-			-0.05f,
-			"y",
-			0.61f,
-			"islocal",
-			true,
-			"time",
-			2f,
-			"easetype",
-			iTween.EaseType.linear
-		}));
+		iTween.MoveTo(GameObject.Find("line"), iTween.Hash("x", -0.05f, "y", 0.61f, "islocal", true, "time", 2f, "easetype", iTween.EaseType.linear));
 		for (int i = 0; i < 17; i++)
 		{
-			iTween.RotateBy(this.wheel[i], iTween.Hash(new object[]
-			{
-				"z",
-				-45f,
-				"speed",
-				200f,
-				"looptype",
-				iTween.LoopType.loop,
-				"easetype",
-				iTween.EaseType.linear
-			}));
+			iTween.RotateBy(wheel[i], iTween.Hash("z", -45f, "speed", 200f, "looptype", iTween.LoopType.loop, "easetype", iTween.EaseType.linear));
 		}
 		GameObject.Find("beltS").GetComponent<AudioSource>().Play();
 		// Clearing fg2 makes the next start of the belt go through move2 instead of move1.
@@ -256,21 +108,8 @@ public class FillBox : MonoBehaviour
 		yield return new WaitForSeconds(2f);
 		GameObject.Find("hand").GetComponent<SpriteRenderer>().enabled = true;
 		GameObject.Find("hand").transform.localPosition = new Vector3(2.47f, -0.7f);
-		iTween.ScaleTo(GameObject.Find("hand"), iTween.Hash(new object[]
-		{
-			"x",
-			1.2f,
-			"y",
-			1.2f,
-			"time",
-			0.2f,
-			"easetype",
-			iTween.EaseType.linear,
-			"looptype",
-			iTween.LoopType.pingPong
-		}));
+		iTween.ScaleTo(GameObject.Find("hand"), iTween.Hash("x", 1.2f, "y", 1.2f, "time", 0.2f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong));
 		GameObject.Find("valve").GetComponent<tk2dButton>().enabled = true;
-		yield break;
 	}
 
 	/// <summary>
@@ -279,45 +118,22 @@ public class FillBox : MonoBehaviour
 	private IEnumerator move2()
 	{
 		GameManager.Instance.count++;
-		UnityEngine.Object.Destroy(GameObject.Find("p1front").GetComponent<Drag>());
-		UnityEngine.Object.Destroy(GameObject.Find("p2front").GetComponent<Drag>());
-		UnityEngine.Object.Destroy(GameObject.Find("p3front").GetComponent<Drag>());
-		UnityEngine.Object.Destroy(GameObject.Find("p4front").GetComponent<Drag>());
-		UnityEngine.Object.Destroy(GameObject.Find("p5front").GetComponent<Drag>());
-		UnityEngine.Object.Destroy(GameObject.Find("p6front").GetComponent<Drag>());
+		Destroy(GameObject.Find("p1front").GetComponent<Drag>());
+		Destroy(GameObject.Find("p2front").GetComponent<Drag>());
+		Destroy(GameObject.Find("p3front").GetComponent<Drag>());
+		Destroy(GameObject.Find("p4front").GetComponent<Drag>());
+		Destroy(GameObject.Find("p5front").GetComponent<Drag>());
+		Destroy(GameObject.Find("p6front").GetComponent<Drag>());
 		// fg2 is set back to true, but abc also sets it before calling movebelt, so both paths
 		// reach move2 again only when flag is true.
 		GameManager.Instance.fg2 = true;
-		iTween.MoveTo(GameObject.Find("line"), iTween.Hash(new object[]
-		{
-			"x",
-			9.23f,
-			"y",
-			0.61f,
-			"islocal",
-			true,
-			"time",
-			2f,
-			"easetype",
-			iTween.EaseType.linear
-		}));
+		iTween.MoveTo(GameObject.Find("line"), iTween.Hash("x", 9.23f, "y", 0.61f, "islocal", true, "time", 2f, "easetype", iTween.EaseType.linear));
 		for (int i = 0; i < 17; i++)
 		{
-			iTween.RotateBy(this.wheel[i], iTween.Hash(new object[]
-			{
-				"z",
-				-45f,
-				"speed",
-				200f,
-				"looptype",
-				iTween.LoopType.loop,
-				"easetype",
-				iTween.EaseType.linear
-			}));
+			iTween.RotateBy(wheel[i], iTween.Hash("z", -45f, "speed", 200f, "looptype", iTween.LoopType.loop, "easetype", iTween.EaseType.linear));
 		}
 		GameObject.Find("beltS").GetComponent<AudioSource>().Play();
 		yield return new WaitForSeconds(0.2f);
-		yield break;
 	}
 
 	private IEnumerator MoveNext()
@@ -327,21 +143,8 @@ public class FillBox : MonoBehaviour
 		GameManager.Instance.flag = true;
 		GameObject.Find("hand").GetComponent<SpriteRenderer>().enabled = true;
 		GameObject.Find("hand").transform.localPosition = new Vector3(2.47f, -0.7f);
-		iTween.ScaleTo(GameObject.Find("hand"), iTween.Hash(new object[]
-		{
-			"x",
-			1.2f,
-			"y",
-			1.2f,
-			"time",
-			0.2f,
-			"easetype",
-			iTween.EaseType.linear,
-			"looptype",
-			iTween.LoopType.pingPong
-		}));
+		iTween.ScaleTo(GameObject.Find("hand"), iTween.Hash("x", 1.2f, "y", 1.2f, "time", 0.2f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong));
 		GameObject.Find("valve").GetComponent<tk2dButton>().enabled = true;
-		yield break;
 	}
 
 	/// <summary>
@@ -353,21 +156,21 @@ public class FillBox : MonoBehaviour
 		yield return new WaitForSeconds(0.1f);
 		if (GameManager.Instance.count == 2)
 		{
-			GameObject.Find("p1front").GetComponent<SpriteRenderer>().sprite = this.s1;
-			GameObject.Find("p2front").GetComponent<SpriteRenderer>().sprite = this.s1;
-			GameObject.Find("p3front").GetComponent<SpriteRenderer>().sprite = this.s1;
-			GameObject.Find("p4front").GetComponent<SpriteRenderer>().sprite = this.s1;
-			GameObject.Find("p5front").GetComponent<SpriteRenderer>().sprite = this.s1;
-			GameObject.Find("p6front").GetComponent<SpriteRenderer>().sprite = this.s1;
+			GameObject.Find("p1front").GetComponent<SpriteRenderer>().sprite = s1;
+			GameObject.Find("p2front").GetComponent<SpriteRenderer>().sprite = s1;
+			GameObject.Find("p3front").GetComponent<SpriteRenderer>().sprite = s1;
+			GameObject.Find("p4front").GetComponent<SpriteRenderer>().sprite = s1;
+			GameObject.Find("p5front").GetComponent<SpriteRenderer>().sprite = s1;
+			GameObject.Find("p6front").GetComponent<SpriteRenderer>().sprite = s1;
 		}
 		else if (GameManager.Instance.count == 3)
 		{
-			GameObject.Find("p1front").GetComponent<SpriteRenderer>().sprite = this.s2;
-			GameObject.Find("p2front").GetComponent<SpriteRenderer>().sprite = this.s2;
-			GameObject.Find("p3front").GetComponent<SpriteRenderer>().sprite = this.s2;
-			GameObject.Find("p4front").GetComponent<SpriteRenderer>().sprite = this.s2;
-			GameObject.Find("p5front").GetComponent<SpriteRenderer>().sprite = this.s2;
-			GameObject.Find("p6front").GetComponent<SpriteRenderer>().sprite = this.s2;
+			GameObject.Find("p1front").GetComponent<SpriteRenderer>().sprite = s2;
+			GameObject.Find("p2front").GetComponent<SpriteRenderer>().sprite = s2;
+			GameObject.Find("p3front").GetComponent<SpriteRenderer>().sprite = s2;
+			GameObject.Find("p4front").GetComponent<SpriteRenderer>().sprite = s2;
+			GameObject.Find("p5front").GetComponent<SpriteRenderer>().sprite = s2;
+			GameObject.Find("p6front").GetComponent<SpriteRenderer>().sprite = s2;
 		}
 		GameObject.Find("p1front").GetComponent<SpriteRenderer>().enabled = true;
 		GameObject.Find("p2front").GetComponent<SpriteRenderer>().enabled = true;
@@ -388,7 +191,7 @@ public class FillBox : MonoBehaviour
 		{
 			GameManager.Instance.flag = true;
 			GameManager.Instance.fg2 = true;
-			this.movebelt();
+			movebelt();
 		}
 		else
 		{
@@ -396,37 +199,16 @@ public class FillBox : MonoBehaviour
 			GameObject.Find("parS").GetComponent<AudioSource>().Play();
 			// At the end the valve is turned back and the wheels and belt sound stopped, the same
 			// as a manual stop, but without calling AttachDrag.
-			iTween.RotateTo(GameObject.Find("valve"), iTween.Hash(new object[]
-			{
-				"z",
-				-50f,
-				"time",
-				0.01f,
-				"delay",
-				0.1f,
-				"easetype",
-				iTween.EaseType.linear
-			}));
+			iTween.RotateTo(GameObject.Find("valve"), iTween.Hash("z", -50f, "time", 0.01f, "delay", 0.1f, "easetype", iTween.EaseType.linear));
 			for (int i = 0; i < 17; i++)
 			{
-				iTween.Stop(this.wheel[i]);
+				iTween.Stop(wheel[i]);
 			}
 			GameObject.Find("beltS").GetComponent<AudioSource>().Stop();
 			yield return new WaitForSeconds(1f);
 			// The one-second wait lets the particle effect play before the next button drops in.
-			iTween.MoveTo(GameObject.Find("next"), iTween.Hash(new object[]
-			{
-				"y",
-				1.08f,
-				"islocal",
-				true,
-				"time",
-				1f,
-				"easetype",
-				iTween.EaseType.easeOutBounce
-			}));
+			iTween.MoveTo(GameObject.Find("next"), iTween.Hash("y", 1.08f, "islocal", true, "time", 1f, "easetype", iTween.EaseType.easeOutBounce));
 		}
-		yield break;
 	}
 
 	public void next()
